@@ -58,6 +58,14 @@ public class System_Plants : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// A well makes PlantEvent grow the corn faster. Nothing names a price for it, so it is free.
+    /// </summary>
+    public void BuildWell()
+    {
+        PlayerPrefs.SetInt("onWell", 1);
+    }
+
     public void Collect_Plants()
     {
         // Resetting "i_plants" to 0 makes PlantEvent hide and shrink the corn.
